@@ -1,0 +1,32 @@
+using UnityEditor;
+using UnityEngine;
+
+namespace VellaNo.Service.LevelSystem
+{
+	[CustomEditor(typeof(LightModifierObject))]
+	public class LightModifierEditor : ObjectEditor
+	{
+		[MenuItem("GameObject/VellaNo/LightModifier", false, 0)]
+		public static void Create()
+		{
+			// Only a parented object is reset to the parent's origin; at the root it keeps its
+			// default transform.
+			GameObject prefabGameObject = new GameObject("_LightModifier", typeof(LightModifierObject));
+			if (null != Selection.activeGameObject)
+			{
+				prefabGameObject.transform.SetParent(Selection.activeGameObject.transform);
+				prefabGameObject.transform.localPosition = Vector3.zero;
+				prefabGameObject.transform.localRotation = Quaternion.identity;
+				prefabGameObject.transform.localScale = Vector3.one;
+			}
+		}
+
+		public override void OnInspectorGUI()
+		{
+			base.OnInspectorGUI();
+			LightModifierObject target = base.target as LightModifierObject;
+			// Makes the Transform read-only in the inspector.
+			target.transform.hideFlags = HideFlags.NotEditable;
+		}
+	}
+}

@@ -11,13 +11,13 @@ namespace VellaNo.Service.LevelSystem
 		{
 			// Only a parented object is reset to the parent's origin; at the root it keeps its
 			// default transform.
-			GameObject prefabGameObject = new GameObject("_LightModifier", typeof(LightModifierObject));
+			GameObject lightModifierGameObject = new GameObject("_LightModifier", typeof(LightModifierObject));
 			if (null != Selection.activeGameObject)
 			{
-				prefabGameObject.transform.SetParent(Selection.activeGameObject.transform);
-				prefabGameObject.transform.localPosition = Vector3.zero;
-				prefabGameObject.transform.localRotation = Quaternion.identity;
-				prefabGameObject.transform.localScale = Vector3.one;
+				lightModifierGameObject.transform.SetParent(Selection.activeGameObject.transform);
+				lightModifierGameObject.transform.localPosition = Vector3.zero;
+				lightModifierGameObject.transform.localRotation = Quaternion.identity;
+				lightModifierGameObject.transform.localScale = Vector3.one;
 			}
 		}
 
